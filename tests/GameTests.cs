@@ -10,7 +10,7 @@ using Xunit;
 /// <summary>
 /// Each test starts the game afresh from the host's scene and plays it with the host's commands.
 /// </summary>
-public class GameTests
+public class GameTests : IDisposable
 {
 	readonly StringWriter output = new StringWriter();
 
@@ -18,6 +18,12 @@ public class GameTests
 	{
 		Console.SetOut(output);
 		Scene.Build();
+	}
+
+	// A script's exception is only printed, as Unity logs it; here it fails the test.
+	public void Dispose()
+	{
+		Assert.DoesNotContain("exception:", Printed());
 	}
 
 	static readonly string[] Tweezer = { "press Tweezer", "move UniBrow1", "wait 0.1", "move Tray", "wait 1", "move UniBrow2", "wait 0.1", "move Tray", "wait 1", "move UniBrow3", "wait 0.1", "move Tray", "wait 1", "release", "wait 0.5" };
@@ -348,8 +354,10 @@ public class GameTests
 	{
 		Select(0);
 		Run(Lice);
-		Run("tap Next", "wait 2");
-		Assert.NotNull(Panel<FinalScreen>());
+		Run("tap Next", "wait 1.1");
+		Assert.Equal("eyeClosedRight", Texture("EyeRight"));
+		Run("wait 0.9");
+		Assert.Equal("eyeOpenRight", Texture("EyeRight"));
 		Assert.Equal("0", Texture("Girl"));
 		Assert.Contains("particles: EmitCelebrationParticle", Printed());
 		FinalScreen final = Panel<FinalScreen>();
@@ -385,13 +393,19 @@ public class GameTests
 	public void PauseStopsTimersTweensAndPhysics()
 	{
 		Select(0);
-		Run("press Tweezer", "call GameManager PauseGame", "move UniBrow1", "call PlayScreen MegnifyFinished", "wait 2");
+		Run("press Tweezer", "move UniBrow1", "wait 0.05", "call GameManager PauseGame");
+		Transform tray = Find("Tray").transform;
+		float x = tray.position.x;
+		Assert.InRange(x, -2.9f, -2.3f);
+		Run("move Tray", "call PlayScreen MegnifyFinished", "wait 2");
 		Assert.Equal(0, Time.timeScale);
-		Assert.Equal("Face", Find("UniBrow1").transform.parent.name);
-		Run("call GameManager UnPauseGame", "wait 0.5");
+		Assert.Equal(x, tray.position.x);
 		Assert.Equal("TweezerTip", Find("UniBrow1").transform.parent.name);
-		Assert.Equal(-2.2f, Find("Tray").transform.position.x, 3);
-		Run("wait 0.6");
+		Assert.NotNull(Panel<PlayScreen>());
+		Run("call GameManager UnPauseGame", "wait 0.3");
+		Assert.Equal(-2.2f, tray.position.x, 3);
+		Assert.Same(tray, Find("UniBrow1").transform.parent);
+		Run("wait 0.8");
 		Assert.NotNull(Panel<LiceKillingScene>());
 	}
 

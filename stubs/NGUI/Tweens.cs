@@ -33,9 +33,9 @@ public abstract class UITweener : MonoBehaviour
 	void Update()
 	{
 		factor += direction * Time.deltaTime / duration;
-		if (factor >= 1f || factor <= 0f)
+		if (direction > 0 ? factor >= 1f : factor <= 0f)
 		{
-			factor = factor >= 1f ? 1f : 0f;
+			factor = direction > 0 ? 1f : 0f;
 			if (style == Style.Once) enabled = false;
 			else direction = -direction;
 		}
