@@ -238,6 +238,7 @@ public class GameTests : IDisposable
 		Assert.InRange(Bar(), 0.35f, 0.37f);
 		Run(Tweezer.Skip(5).Take(4).ToArray());
 		Assert.InRange(Bar(), 0.7f, 0.73f);
+		Assert.False(Unlocked("Wax"));
 		Run(Tweezer.Skip(9).ToArray());
 		Assert.True(Unlocked("Wax"));
 		Assert.False(Unlocked("Tweezer"));
@@ -309,8 +310,10 @@ public class GameTests : IDisposable
 		PlayThrough(4);
 		Run("press EyeDroper", "move ReddnessRight", "wait 2");
 		Assert.InRange(Find("ReddnessRight").GetComponent<UITexture>().alpha, 0.01f, 0.99f);
-		Run(EyeDroper.Skip(2).ToArray());
+		Run("wait 3", "release", "wait 1");
 		Assert.Null(Find("ReddnessRight"));
+		Assert.False(Unlocked("PimplePopper"));
+		Run(EyeDroper.Skip(5).ToArray());
 		Assert.Null(Find("ReddnessLeft"));
 		Assert.Contains("sound: EyeDroperApplySound", Printed());
 		Assert.True(Unlocked("PimplePopper"));
@@ -320,7 +323,10 @@ public class GameTests : IDisposable
 	public void PimplePopperPopsFourThenTheLiceCanBeTapped()
 	{
 		PlayThrough(5);
-		Run(Popper);
+		Run(Popper.Take(4).ToArray());
+		Run("wait 0.1");
+		Assert.Null(Find("Megnify"));
+		Run(Popper.Skip(4).ToArray());
 		Assert.All(new[] { "Pimple1", "Pimple2", "Pimple3", "Pimple4" }, pimple => Assert.Null(Find(pimple)));
 		Assert.NotNull(Find("Megnify"));
 		Assert.True(Find("HairLice1").GetComponent<BoxCollider>().enabled);
