@@ -105,8 +105,7 @@ public static class Commands
 	{
 		GameObject to = Find(name);
 		UIDragObject drag = held ? held.GetComponent<UIDragObject>() : null;
-		if (to && drag && drag.enabled) drag.OnDrag(to.transform.position - held.transform.position);
-		else Console.WriteLine("nothing to drag onto " + name);
+		if (!to || !drag || !drag.OnDrag(to.transform.position - held.transform.position)) Console.WriteLine("nothing to drag onto " + name);
 	}
 
 	static void Show()

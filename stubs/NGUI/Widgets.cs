@@ -34,15 +34,18 @@ public class UICenterOnChild : MonoBehaviour
 }
 
 /// <summary>
-/// While a touch holds its object, the host's drag moves the target by the touch's movement.
+/// While a touch holds its object, the host's drag moves the target by the touch's movement;
+/// it tells whether it moved, which it does only while enabled.
 /// </summary>
 public class UIDragObject : MonoBehaviour
 {
 	public Transform target;
 
-	public void OnDrag(Vector3 delta)
+	public bool OnDrag(Vector3 delta)
 	{
-		if (enabled) target.position += delta;
+		if (!enabled) return false;
+		target.position += delta;
+		return true;
 	}
 }
 
