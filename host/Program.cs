@@ -1,5 +1,5 @@
 // The start (no Unity here): builds the scene, then turns typed commands into touches, one a
-// line, each followed by a frame.
+// line, each followed by a frame (a move, by frames up to a physics step).
 using System;
 using System.Globalization;
 using System.Linq;
@@ -60,7 +60,8 @@ public static class Commands
 				Console.WriteLine("unknown command: " + line);
 				break;
 		}
-		Engine.Frame();
+		// A drag rests on its target until a physics step has touched it.
+		while (!Engine.Frame() && words.Length > 0 && words[0] == "move" && Time.timeScale > 0) { }
 	}
 
 	/// <summary>

@@ -143,7 +143,7 @@ public static class Scene
 		for (int i = 1; i <= 4; i++) Target("Pimple" + i, play.pimples.transform, 1.15f + 0.2f * i, 0.3f, "Pimple" + i, 1);
 		play.lices = Make("Lices", p);
 		play.hairLices = new GameObject[3];
-		for (int i = 0; i < 3; i++) play.hairLices[i] = Box(Picture("HairLice" + (i + 1), play.lices.transform, i * 0.2f - 0.2f, 1.2f).gameObject, 0.1f, 0.1f);
+		for (int i = 0; i < 3; i++) play.hairLices[i] = Button("HairLice" + (i + 1), play.lices.transform, i * 0.2f - 0.2f, 1.2f, panel, "MegnifyFinished");
 
 		// The table: the tray, the wax strips and the five tools on their shelves.
 		play.bodyItems = Make("Table", p);

@@ -31,7 +31,7 @@ public class GameTests : IDisposable
 	static readonly string[] Strips = { "press WaxRemoverRight", "move DummyProgressRight", "wait 3", "move Tray", "wait 2", "release", "wait 3.5", "press WaxRemoverLeft", "move DummyProgressLeft", "wait 3", "move Tray", "wait 1", "release", "wait 1" };
 	static readonly string[] EarBud = { "press EarBud", "move EarRight", "wait 4.5", "release", "wait 0.5", "press EarBud", "move EarLeftFirst", "wait 4.5", "release", "wait 1" };
 	static readonly string[] EyeDroper = { "press EyeDroper", "move ReddnessRight", "wait 5", "release", "wait 1", "press EyeDroper", "move ReddnessLeft", "wait 5", "release", "wait 1" };
-	static readonly string[] Popper = { "press PimplePopper", "move Pimple1", "move Pimple2", "move Pimple3", "move Pimple4", "wait 0.5", "release", "wait 0.5" };
+	static readonly string[] Popper = { "press PimplePopper", "move Pimple3", "move Pimple1", "move Pimple4", "move Pimple2", "wait 0.5", "release", "wait 0.5" };
 	static readonly string[][] Steps = { Tweezer, Wax, Strips, EarBud, EyeDroper, Popper };
 	static readonly string[] Lice = { "call PlayScreen MegnifyFinished", "wait 1.2", "tap Lice1", "tap Lice2", "tap Lice3", "tap Lice4", "wait 2" };
 
@@ -323,6 +323,8 @@ public class GameTests : IDisposable
 	public void PimplePopperPopsFourThenTheLiceCanBeTapped()
 	{
 		PlayThrough(5);
+		// From here, one of the four moves would end in a frame with no physics step of its own.
+		Run("wait 0.05");
 		Run(Popper.Take(4).ToArray());
 		Run("wait 0.1");
 		Assert.Null(Find("Megnify"));
@@ -335,8 +337,8 @@ public class GameTests : IDisposable
 	[Fact]
 	public void LiceScreenBackToPlayScreenWithOnlyNext()
 	{
-		Select(0);
-		Run(Lice.Take(2).ToArray());
+		PlayThrough(6);
+		Run("tap HairLice1", "wait 1.2");
 		Assert.NotNull(Panel<LiceKillingScene>());
 		Run(Lice.Skip(2).ToArray());
 		Assert.NotNull(Panel<PlayScreen>());
