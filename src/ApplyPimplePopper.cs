@@ -41,8 +41,8 @@ public class ApplyPimplePopper : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
 		if (!isTweezerDone) {
-			// Each pop remembers the bar value at its moment and raises it 0.01 per frame until
-			// 0.25 above that, e.g. 0.25 when popped reaches 0.5 about 25 frames later.
+			// Each pop starts where the earlier pops' fills end (0.25 for each) and raises the bar
+			// 0.01 per frame until 0.25 above that, so a pop during another's fill still adds 0.25.
 			if (isPimple1 && progressBar.GetComponent<UIProgressBar> ().value < progressvalue1 + 0.25f) {
 				
 				progressBar.GetComponent<UIProgressBar> ().value += 0.01f;
@@ -96,7 +96,7 @@ public class ApplyPimplePopper : MonoBehaviour
 			Singleton<SoundManager>.Instance.PlayPopperDropSound();
 			// Hiding the pimple stops a second trigger, so each flag and start value are set once.
 			other.gameObject.SetActive (false);
-			progressvalue1 = progressBar.gameObject.GetComponent<UIProgressBar>().value;
+			progressvalue1 = ((isPimple2 ? 1 : 0) + (isPimple3 ? 1 : 0) + (isPimple4 ? 1 : 0)) * 0.25f;
 			isPimple1 = true ;
 			lips.mainTexture = closedLips;
 			// Lips close on each pop and reopen 0.5 s later.
@@ -116,7 +116,7 @@ public class ApplyPimplePopper : MonoBehaviour
 		if (other.gameObject.tag == "Pimple2" && pressed) {
 			Singleton<SoundManager>.Instance.PlayPopperDropSound();
 			other.gameObject.SetActive (false);
-			progressvalue2 = progressBar.gameObject.GetComponent<UIProgressBar>().value;
+			progressvalue2 = ((isPimple1 ? 1 : 0) + (isPimple3 ? 1 : 0) + (isPimple4 ? 1 : 0)) * 0.25f;
 			isPimple2 = true;
 			lips.mainTexture = closedLips;
 			Invoke("ChangeTheExpression",0.5f);		
@@ -134,7 +134,7 @@ public class ApplyPimplePopper : MonoBehaviour
 		if (other.gameObject.tag == "Pimple3" && pressed) {
 			Singleton<SoundManager>.Instance.PlayPopperDropSound();
 			other.gameObject.SetActive (false);
-			progressvalue3 = progressBar.gameObject.GetComponent<UIProgressBar>().value;
+			progressvalue3 = ((isPimple1 ? 1 : 0) + (isPimple2 ? 1 : 0) + (isPimple4 ? 1 : 0)) * 0.25f;
 			isPimple3 = true;
 			lips.mainTexture = closedLips;
 			Invoke("ChangeTheExpression",0.5f);		
@@ -152,7 +152,7 @@ public class ApplyPimplePopper : MonoBehaviour
 		if (other.gameObject.tag == "Pimple4" && pressed) {
 			Singleton<SoundManager>.Instance.PlayPopperDropSound();
 			other.gameObject.SetActive (false);
-			progressvalue4 = progressBar.gameObject.GetComponent<UIProgressBar>().value;
+			progressvalue4 = ((isPimple1 ? 1 : 0) + (isPimple2 ? 1 : 0) + (isPimple3 ? 1 : 0)) * 0.25f;
 			isPimple4 = true;
 			lips.mainTexture = closedLips;
 			Invoke("ChangeTheExpression",0.5f);		

@@ -35,7 +35,7 @@ public class ApplyWAXRight : MonoBehaviour
 
     void OnTriggerStay(Collider other)
     {
-        if (other.tag == "DummyProgressRight")
+        if (other.tag == "DummyProgressRight" && pressed)
         {
             if (isStarted == false)
             {

@@ -34,7 +34,7 @@ public class ApplyWaxLeft : MonoBehaviour {
 	
 	void OnTriggerStay(Collider other)
 	{
-		if(other.tag=="DummyProgressLeft")
+		if(other.tag=="DummyProgressLeft" && pressed)
 		{		
 			if(isStarted==false)
 			{

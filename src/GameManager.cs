@@ -38,7 +38,7 @@ public class GameManager : Singleton<GameManager>
 		{
 			DontDestroyOnLoad(gameObject);
 		}
-		Singleton<GameManager>.Instance.isSoundPaused = false;
+		isSoundPaused = false;
 	}
 	
 	public void OnDestroy()

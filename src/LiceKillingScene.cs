@@ -80,9 +80,9 @@ public class LiceKillingScene : BasePanel {
 		licePrivate.gameObject.GetComponent<UITexture>().mainTexture = deadLice;
 		licePrivate.gameObject.GetComponent<UITexture>().MakePixelPerfect();
 		licePrivate.GetComponent<TweenPosition>().enabled = false ;
-		 // If another louse is tapped while the bar is still rising, the new target starts from
-		 // the partly raised value, so a kill can add less than 0.28.
-		 progressvalue1 = progressBar.gameObject.GetComponent<UIProgressBar>().value ;
+		 // A louse tapped while the bar is still rising starts from the earlier kill's target, so
+		 // each kill adds 0.28.
+		 progressvalue1 = isBecteriadead ? progressvalue1 + 0.28f : progressBar.gameObject.GetComponent<UIProgressBar>().value ;
 		isBecteriadead = true ;
 		licePrivate.GetComponent<TweenRotation>().PlayForward();
 		int rand1 = Random.Range(0,2);
