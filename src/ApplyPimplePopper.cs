@@ -96,7 +96,7 @@ public class ApplyPimplePopper : MonoBehaviour
 			Singleton<SoundManager>.Instance.PlayPopperDropSound();
 			// Hiding the pimple stops a second trigger, so each flag and start value are set once.
 			other.gameObject.SetActive (false);
-			progressvalue1 = ((isPimple2 ? 1 : 0) + (isPimple3 ? 1 : 0) + (isPimple4 ? 1 : 0)) * 0.25f;
+			progressvalue1 = PoppedShare ();
 			isPimple1 = true ;
 			lips.mainTexture = closedLips;
 			// Lips close on each pop and reopen 0.5 s later.
@@ -116,7 +116,7 @@ public class ApplyPimplePopper : MonoBehaviour
 		if (other.gameObject.tag == "Pimple2" && pressed) {
 			Singleton<SoundManager>.Instance.PlayPopperDropSound();
 			other.gameObject.SetActive (false);
-			progressvalue2 = ((isPimple1 ? 1 : 0) + (isPimple3 ? 1 : 0) + (isPimple4 ? 1 : 0)) * 0.25f;
+			progressvalue2 = PoppedShare ();
 			isPimple2 = true;
 			lips.mainTexture = closedLips;
 			Invoke("ChangeTheExpression",0.5f);		
@@ -134,7 +134,7 @@ public class ApplyPimplePopper : MonoBehaviour
 		if (other.gameObject.tag == "Pimple3" && pressed) {
 			Singleton<SoundManager>.Instance.PlayPopperDropSound();
 			other.gameObject.SetActive (false);
-			progressvalue3 = ((isPimple1 ? 1 : 0) + (isPimple2 ? 1 : 0) + (isPimple4 ? 1 : 0)) * 0.25f;
+			progressvalue3 = PoppedShare ();
 			isPimple3 = true;
 			lips.mainTexture = closedLips;
 			Invoke("ChangeTheExpression",0.5f);		
@@ -152,7 +152,7 @@ public class ApplyPimplePopper : MonoBehaviour
 		if (other.gameObject.tag == "Pimple4" && pressed) {
 			Singleton<SoundManager>.Instance.PlayPopperDropSound();
 			other.gameObject.SetActive (false);
-			progressvalue4 = ((isPimple1 ? 1 : 0) + (isPimple2 ? 1 : 0) + (isPimple3 ? 1 : 0)) * 0.25f;
+			progressvalue4 = PoppedShare ();
 			isPimple4 = true;
 			lips.mainTexture = closedLips;
 			Invoke("ChangeTheExpression",0.5f);		
@@ -167,6 +167,11 @@ public class ApplyPimplePopper : MonoBehaviour
 				SendMessageUpwards ("EnableNextItemFirstScene","Lices");
 			}
 		}
+	}
+
+	// 0.25 for each pimple popped so far; read before the new pop's flag is set.
+	float PoppedShare(){
+		return ((isPimple1 ? 1 : 0) + (isPimple2 ? 1 : 0) + (isPimple3 ? 1 : 0) + (isPimple4 ? 1 : 0)) * 0.25f;
 	}
 
 	void ChangeTheExpression(){
