@@ -22,7 +22,7 @@ public class ApplyWAXRight : MonoBehaviour
     {
         if (isPressed == true)
         {
-            (gameObject.GetComponent<TweenScale>() as Behaviour).enabled = false;
+            gameObject.GetComponent<TweenScale>().enabled = false;
             // The hint is hidden on the first grab and never shown again by this script.
             guesture.SetActive(false);
             pressed = true;
@@ -75,8 +75,8 @@ public class ApplyWAXRight : MonoBehaviour
     void SendTrayBack()
     {
         tray.gameObject.GetComponent<TweenPosition>().PlayReverse();
-        (gameObject.GetComponent<UIDragObject>() as Behaviour).enabled = false;
-        (gameObject.GetComponent<BoxCollider>() as Collider).enabled = false;
+        gameObject.GetComponent<UIDragObject>().enabled = false;
+        gameObject.GetComponent<BoxCollider>().enabled = false;
         Invoke("activeLeft", 0.5f);
         gameObject.SetActive(false);
     }

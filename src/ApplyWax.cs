@@ -44,7 +44,7 @@ public class ApplyWax : MonoBehaviour
 			waxStarted = true;
 		}
 		pressed = true;
-		(transform.parent.gameObject.GetComponent<TweenScale>() as Behaviour).enabled = false;
+		transform.parent.gameObject.GetComponent<TweenScale>().enabled = false;
 		transform.parent.gameObject.GetComponent<TweenRotation>().PlayForward();
 	}
 
@@ -53,7 +53,7 @@ public class ApplyWax : MonoBehaviour
 		// Letting go silences the wax loop that the trigger steps keep restarting.
 		Singleton<SoundManager>.Instance.StopInGameLoop();
 		TweenPosition.Begin(transform.parent.gameObject,0.3f, dummyForWAx.transform.position, true);
-		(transform.parent.gameObject.GetComponent<TweenScale>() as Behaviour).enabled = true;
+		transform.parent.gameObject.GetComponent<TweenScale>().enabled = true;
 		transform.parent.gameObject.GetComponent<TweenRotation>().PlayReverse();
 		pressed = false;
 		
@@ -82,7 +82,7 @@ public class ApplyWax : MonoBehaviour
                     // Disabling the strip's collider stops further trigger calls for it, so it
                     // can't add to the bar again.
                     waxStripright = true;
-                    (other.gameObject.GetComponent<BoxCollider>() as Collider).enabled = false;
+                    other.gameObject.GetComponent<BoxCollider>().enabled = false;
                 }
             }
         }
@@ -95,7 +95,7 @@ public class ApplyWax : MonoBehaviour
                 progressBar.gameObject.GetComponent<UIProgressBar>().value = progressBar.gameObject.GetComponent<UIProgressBar>().value + 0.005f;
                 if (other.gameObject.GetComponent<UITexture>().alpha > 1)
                 {
-                    (other.gameObject.GetComponent<BoxCollider>() as Collider).enabled = false;
+                    other.gameObject.GetComponent<BoxCollider>().enabled = false;
                     waxStripLeft = true;
                 }
             }
@@ -104,9 +104,9 @@ public class ApplyWax : MonoBehaviour
         // ends those calls, so the completion block doesn't keep repeating.
         if (true == waxStripright && true == waxStripLeft)
         {
-            (transform.parent.gameObject.GetComponent<BoxCollider>() as Collider).enabled = false;
-            (gameObject.GetComponent<BoxCollider>() as Collider).enabled = false;
-            (transform.parent.gameObject.GetComponent<UIDragObject>() as Behaviour).enabled = false;
+            transform.parent.gameObject.GetComponent<BoxCollider>().enabled = false;
+            gameObject.GetComponent<BoxCollider>().enabled = false;
+            transform.parent.gameObject.GetComponent<UIDragObject>().enabled = false;
             transform.parent.gameObject.GetComponent<TweenRotation>().PlayReverse();
             TweenPosition.Begin(transform.parent.gameObject, 0.3f, dummyForWAx.transform.position, true);
             EmitShineParticles.Instance.EmitTheParticles();

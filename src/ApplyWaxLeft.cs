@@ -23,7 +23,7 @@ public class ApplyWaxLeft : MonoBehaviour {
 		if (isPressed == true) 
 		{
 			guesture.SetActive(false);
-			(gameObject.GetComponent<TweenScale>() as Behaviour).enabled = false;
+			gameObject.GetComponent<TweenScale>().enabled = false;
 			pressed=true;		
 		}
 		else  
@@ -58,8 +58,8 @@ public class ApplyWaxLeft : MonoBehaviour {
 		{
 			if(pressed == true)
 			{
-				(gameObject.GetComponent<UIDragObject>() as Behaviour).enabled=false;
-				(gameObject.GetComponent<BoxCollider>() as Collider).enabled=false;
+				gameObject.GetComponent<UIDragObject>().enabled=false;
+				gameObject.GetComponent<BoxCollider>().enabled=false;
 				gameObject.GetComponent<TweenRotation>().PlayForward();	
 				Vector3 newPos = new Vector3(other.transform.position.x+0.05f,other.transform.position.y+0.07f, 0);					
 				TweenPosition.Begin (gameObject, 0.3f, newPos, true);
