@@ -10,7 +10,7 @@ public class ApplyEyeDroper : MonoBehaviour {
 	public bool isReSetPosition ;
 	public GameObject eyeDroperShelfPosition;
 	bool isRednessRight ;
-	bool isRednesEarLeft ;
+	bool isRednessLeft ;
 	public UITexture lips;
 	public Texture closedLips;
 	public Texture normalLips;
@@ -21,7 +21,7 @@ public class ApplyEyeDroper : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		isRednessRight = false;
-		isRednesEarLeft = false;
+		isRednessLeft = false;
 		drop.SetActive (false);
 
 	}
@@ -107,15 +107,15 @@ public class ApplyEyeDroper : MonoBehaviour {
 				other.gameObject.SetActive (false);
 				if (!isRednessRight) {
 					guestures [0].SetActive (true);
-				} else if (!isRednesEarLeft) {
+				} else if (!isRednessLeft) {
 					guestures [1].SetActive (true);
 				}
-				if (!isRednesEarLeft) {
+				if (!isRednessLeft) {
 					
 					// Waits for the 0.7 s return tween before letting the player drag again.
 					Invoke ("ActiveForLeft", 0.7f);
 				}
-				if (isRednessRight && isRednesEarLeft) {
+				if (isRednessRight && isRednessLeft) {
 					EmitShineParticles.Instance.EmitTheParticles ();
 					progressBar.transform.parent.gameObject.SetActive(false);
 					SendMessageUpwards ("EnableNextItemFirstScene","PimplePopper");
@@ -131,7 +131,7 @@ public class ApplyEyeDroper : MonoBehaviour {
 				CancelInvoke();
 				drop.SetActive(false);
 				lips.mainTexture = normalLips;
-				isRednesEarLeft = true;
+				isRednessLeft = true;
 				gameObject.GetComponent<TweenRotation> ().PlayReverse ();
 				Vector3 newPosition = new Vector3 (eyeDroperShelfPosition.transform.position.x, eyeDroperShelfPosition.transform.position.y, 0);
 				TweenPosition.Begin (gameObject, 0.7f, newPosition, true);
@@ -140,7 +140,7 @@ public class ApplyEyeDroper : MonoBehaviour {
 				if (!isRednessRight) {
 					Invoke ("ActiveForLeft", 0.7f);
 				} 	
-				if (isRednessRight && isRednesEarLeft) {
+				if (isRednessRight && isRednessLeft) {
 					EmitShineParticles.Instance.EmitTheParticles ();
 					progressBar.transform.parent.gameObject.SetActive(false);
 					SendMessageUpwards ("EnableNextItemFirstScene","PimplePopper");

@@ -22,7 +22,7 @@ public class ApplyPimplePopper : MonoBehaviour
 	bool isstarted ;
 	public GameObject progressBar;
 	public GameObject guestures;
-	bool isTweezerDone;
+	bool isPopperDone;
 	float progressvalue1;
 	float progressvalue2;
 	float progressvalue3;
@@ -34,13 +34,13 @@ public class ApplyPimplePopper : MonoBehaviour
 		isPimple2 = false;
 		isPimple3 = false;
 		isPimple4 = false;
-		isTweezerDone = false;
+		isPopperDone = false;
 
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if (!isTweezerDone) {
+		if (!isPopperDone) {
 			// Each pop starts where the earlier pops' fills end (0.25 for each) and raises the bar
 			// 0.01 per frame until 0.25 above that, so a pop during another's fill still adds 0.25.
 			if (isPimple1 && progressBar.GetComponent<UIProgressBar> ().value < progressvalue1 + 0.25f) {
@@ -109,7 +109,7 @@ public class ApplyPimplePopper : MonoBehaviour
 				transform.parent.gameObject.GetComponent<TweenRotation> ().PlayReverse ();
 				EmitShineParticles.Instance.EmitTheParticles ();
 				// Freezes the Update fill once all four pimples are done.
-				isTweezerDone = true;
+				isPopperDone = true;
 				SendMessageUpwards ("EnableNextItemFirstScene","Lices");
 			}
 		}
@@ -127,7 +127,7 @@ public class ApplyPimplePopper : MonoBehaviour
 				transform.parent.gameObject.GetComponent<TweenScale> ().enabled = true;
 				transform.parent.gameObject.GetComponent<TweenRotation> ().PlayReverse ();
 				EmitShineParticles.Instance.EmitTheParticles ();
-				isTweezerDone = true;
+				isPopperDone = true;
 				SendMessageUpwards ("EnableNextItemFirstScene","Lices");
 			}
 		}
@@ -145,7 +145,7 @@ public class ApplyPimplePopper : MonoBehaviour
 				transform.parent.gameObject.GetComponent<TweenScale> ().enabled = true;
 				transform.parent.gameObject.GetComponent<TweenRotation> ().PlayReverse ();
 				EmitShineParticles.Instance.EmitTheParticles ();
-				isTweezerDone = true;
+				isPopperDone = true;
 				SendMessageUpwards ("EnableNextItemFirstScene","Lices");
 			}
 		}
@@ -163,7 +163,7 @@ public class ApplyPimplePopper : MonoBehaviour
 				transform.parent.gameObject.GetComponent<TweenScale> ().enabled = true;
 				transform.parent.gameObject.GetComponent<TweenRotation> ().PlayReverse ();
 				EmitShineParticles.Instance.EmitTheParticles ();
-				isTweezerDone = true;
+				isPopperDone = true;
 				SendMessageUpwards ("EnableNextItemFirstScene","Lices");
 			}
 		}

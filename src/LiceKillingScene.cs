@@ -9,10 +9,10 @@ public class LiceKillingScene : BasePanel {
 
 	public List<GameObject> lices = new List<GameObject>();
 	public UITexture[] Furs;
-	GameObject licePrivate ; 
+	GameObject tappedLice ; 
 	public Texture deadLice;
 	public GameObject progressBar;
-	bool isBecteriadead;
+	bool isLiceDead;
 	float progressvalue1 ;
 	// Use this for initialization
 	
@@ -51,11 +51,11 @@ public class LiceKillingScene : BasePanel {
 		}
 
 
-		isBecteriadead = false;
+		isLiceDead = false;
 	}
 	void Update()
 	{
-		if (isBecteriadead)
+		if (isLiceDead)
 		{
 			// Each kill raises the bar by 0.01 per frame until it reaches 0.28 above its value at
 			// the tap, so four kills give 4 × 0.28 = 1.12, filling the bar.
@@ -64,7 +64,7 @@ public class LiceKillingScene : BasePanel {
 				progressBar.GetComponent<UIProgressBar>().value += 0.01f;
 			}
 			else{
-				isBecteriadead = false;
+				isLiceDead = false;
 			}
 		}
 	}
@@ -73,18 +73,18 @@ public class LiceKillingScene : BasePanel {
 	{
 		// The collider is disabled at once so the same louse cannot be tapped twice and counted
 		// twice.
-		licePrivate = lice ; 
-		lices.Remove(licePrivate.gameObject);
-		licePrivate.gameObject.GetComponent<BoxCollider>().enabled = false ;
-		Invoke("KillingBec",0.3f);
-		licePrivate.gameObject.GetComponent<UITexture>().mainTexture = deadLice;
-		licePrivate.gameObject.GetComponent<UITexture>().MakePixelPerfect();
-		licePrivate.GetComponent<TweenPosition>().enabled = false ;
+		tappedLice = lice ; 
+		lices.Remove(tappedLice.gameObject);
+		tappedLice.gameObject.GetComponent<BoxCollider>().enabled = false ;
+		Invoke("KillingLice",0.3f);
+		tappedLice.gameObject.GetComponent<UITexture>().mainTexture = deadLice;
+		tappedLice.gameObject.GetComponent<UITexture>().MakePixelPerfect();
+		tappedLice.GetComponent<TweenPosition>().enabled = false ;
 		 // A louse tapped while the bar is still rising starts from the earlier kill's target, so
 		 // each kill adds 0.28.
-		 progressvalue1 = isBecteriadead ? progressvalue1 + 0.28f : progressBar.gameObject.GetComponent<UIProgressBar>().value ;
-		isBecteriadead = true ;
-		licePrivate.GetComponent<TweenRotation>().PlayForward();
+		 progressvalue1 = isLiceDead ? progressvalue1 + 0.28f : progressBar.gameObject.GetComponent<UIProgressBar>().value ;
+		isLiceDead = true ;
+		tappedLice.GetComponent<TweenRotation>().PlayForward();
 		int rand1 = Random.Range(0,2);
 		if (rand1 == 0)
 		{
@@ -95,7 +95,7 @@ public class LiceKillingScene : BasePanel {
 		}
 	}
 
-	void KillingBec()
+	void KillingLice()
 	{
 		Singleton<GameManager>.Instance.licekillednumber ++ ; 
 		// Greater than 3 means the fourth kill ends the scene; later kills would trigger the
