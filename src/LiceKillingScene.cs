@@ -57,8 +57,8 @@ public class LiceKillingScene : BasePanel {
 	{
 		if (isLiceDead)
 		{
-			// Each kill raises the bar by 0.01 per frame until it reaches 0.28 above its value at
-			// the tap, so four kills give 4 × 0.28 = 1.12, filling the bar.
+			// Each kill raises the bar by 0.01 per frame until it reaches 0.28 above the kill's start
+			// value (set in LiceClick), so four kills give 4 × 0.28 = 1.12, filling the bar.
 			if (progressBar.GetComponent<UIProgressBar>().value < progressvalue1+ 0.28f)
 			{
 				progressBar.GetComponent<UIProgressBar>().value += 0.01f;
